@@ -30,7 +30,7 @@ public class Baby_Script_f : MonoBehaviour
         {
             // Keeps the later scene showing the same baby as the reveal; blue mom shows a boy on
             // odd numbers, and the parity test in Start must be kept in step with that.
-            if (number % 2 == 0)
+            if (number % 2 != 0)
 
                 boy.SetActive(true);
             else girl.SetActive(true);

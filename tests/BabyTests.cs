@@ -62,4 +62,20 @@ public class BabyTests
         Assert.False(Scenes.Shown(baby.boy) || Scenes.Shown(baby.girl) || baby.nextPacket.activeSelf);
         Assert.Equal("", Scenes.Playing());
     }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void TheLaterSceneShowsTheBabyThatABlueMomRevealShowed(int parity)
+    {
+        NextRoll(parity);
+        var reveal = Scenes.Baby("bluemom");
+        Host.Press(Scenes.At(0, 0));
+        bool boy = Scenes.Shown(reveal.boy);
+        var later = Scenes.Baby("bluemom", AsfScene: true);
+        Host.Press(Scenes.At(0, 0));
+        Assert.Equal(boy, Scenes.Shown(later.boy));
+        Assert.Equal(!boy, Scenes.Shown(later.girl));
+        Assert.Equal(0, later.i);
+    }
 }
