@@ -44,7 +44,7 @@ public class Drag_Cutter_f : MonoBehaviour
         transform.position = new Vector2(Mathf.Clamp(worldPos.x + offset.x, posX, transform.position.x), transform.position.y);
 
         // Exact equality works because Clamp returns posX itself once the pointer passes it.
-        if (transform.position.x == posX)
+        if (transform.position.x == posX && Current_Packet.activeSelf)
         {
             Cutter.GetComponent<SpriteRenderer>().enabled = false;
             Current_Packet.SetActive(false);
@@ -58,9 +58,6 @@ public class Drag_Cutter_f : MonoBehaviour
             if (Next_Packet)
             {
                 Next_Packet.SetActive(true);
-                // With a next packet present the completion particles are played twice, once here
-                // and once below.
-                ProjectManager.playparticles(Particle_name.Task_Complition);
             }
 
             ProjectManager.playparticles(Particle_name.Task_Complition);
@@ -88,7 +85,8 @@ public class Drag_Cutter_f : MonoBehaviour
         ProjectManager.PlaySound(SoundName.dragdrop, false, 0f);
         Cutter_icon.GetComponent<SpriteRenderer>().enabled = false;
         Cutter.GetComponent<SpriteRenderer>().enabled = true;
-        if (indication || indication1 != null)
+        if (indication) indication.SetActive(false);
+        if (indication1 != null)
         {
             indication1.SetActive(false);
 
