@@ -27,7 +27,7 @@ public class Drag_Cutter_f : MonoBehaviour
     private float distance = 10f;
     private float x, y, z;
 
-    private Vector3 initialPos = new Vector3(0f, 0f, 0f);
+    private Vector3 initialPos = Vector3.zero;
 
     void Start()
     {
